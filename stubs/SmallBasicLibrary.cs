@@ -20,7 +20,12 @@ namespace Microsoft.SmallBasic.Library
         public static implicit operator Primitive(bool value) => value ? "True" : "False";
         public static explicit operator int(Primitive value) => (int)(value.Number ?? 0);
 
-        public static Primitive operator +(Primitive a, Primitive b) => a.Number != null && b.Number != null ? (Primitive)(a.Number + b.Number).Value : a.text + b.text;
+        public static Primitive operator +(Primitive a, Primitive b)
+        {
+            var sum = a.Number + b.Number;
+            return sum != null ? (Primitive)sum.Value : a.text + b.text;
+        }
+
         public static Primitive operator <=(Primitive a, Primitive b) => a.Number <= b.Number;
         public static Primitive operator >=(Primitive a, Primitive b) => a.Number >= b.Number;
         public static Primitive operator <(Primitive a, Primitive b) => a.Number < b.Number;
