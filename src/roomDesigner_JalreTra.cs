@@ -72,9 +72,9 @@ internal sealed class _SmallBasicProgram
         rows = 4;
         cols = 59;
         size = 20;
-        for(r = 1; Primitive.ConvertToBoolean(r <= 4); r = r + 1)
+        for(r = 1; Primitive.ConvertToBoolean(r <= rows); r = r + 1)
         {
-            for(c = 1; Primitive.ConvertToBoolean(c <= 59); c = c + 1)
+            for(c = 1; Primitive.ConvertToBoolean(c <= cols); c = c + 1)
             {
                 GraphicsWindow.BrushColor = GraphicsWindow.GetRandomColor();
                 colors = Primitive.SetArrayValue(Primitive.SetArrayValue(FCControls.AddRectangle(size, size), Primitive.GetArrayValue(colors, r), c), colors, r);
