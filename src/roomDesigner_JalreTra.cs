@@ -24,7 +24,7 @@ internal sealed class _SmallBasicProgram
     static Primitive seat1ischosen;
     static Primitive seat2ischosen;
     static Primitive tableischosen;
-    static Primitive artworkischoosen;
+    static Primitive artworkischosen;
     static Primitive selectedcolor;
     static Primitive seat1locx;
     static Primitive seat2locx;
@@ -44,7 +44,7 @@ internal sealed class _SmallBasicProgram
         seat2locx = 850;
         locy = 500;
         tableischosen = "No";
-        artworkischoosen = "No";
+        artworkischosen = "No";
         TextWindow.PauseIfVisible();
         SmallBasicApplication.EndProgram();
     }
@@ -140,7 +140,7 @@ internal sealed class _SmallBasicProgram
         seat1ischosen = "No";
         seat2ischosen = "No";
         tableischosen = "No";
-        artworkischoosen = "No";
+        artworkischosen = "No";
     }
 
     internal static void choose_paint_color()
@@ -177,11 +177,11 @@ internal sealed class _SmallBasicProgram
 
     internal static void choose_artwork()
     {
-        if(Primitive.ConvertToBoolean(artworkischoosen == "No"))
+        if(Primitive.ConvertToBoolean(artworkischosen == "No"))
         {
             FCControls.MoveAsAnimation(FCControls.LastEventSource, 690, 350, 500);
             FCControls.SetWidth(FCControls.LastEventSource, 100);
-            artworkischoosen = "Yes";
+            artworkischosen = "Yes";
         }
     }
 }
